@@ -1,0 +1,164 @@
+using System;
+using System.IO;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Xml;
+using System.Xml.Serialization;
+using Bootcamp.Portal.DataAccessEntities;
+
+namespace Bootcamp.Portal.DataAccess
+{
+	public static class DbManager
+	{
+		/// <summary>
+		/// One context is shared by every call, so changes queued by one method are sent by the
+		/// next SubmitChanges, whichever caller makes it.
+		/// </summary>
+		private static BootcampDataContext dataContext = new BootcampDataContext();
+
+		/// <summary>
+		/// Fetches Business Object from store
+		/// </summary>
+		/// <param name="propertyName"></param>
+		/// <param name="propertyValue"></param>
+		/// <param name="businessObjectType"></param>
+		/// <returns></returns>
+		public static List<PortalBusinessObjectsStore> FetchBusinessObject(string propertyName, string propertyValue, int businessObjectType)
+		{
+			List<PortalBusinessObjectsStore> persistedBusinessObjects = new List<PortalBusinessObjectsStore>();
+			// Matching is exact string equality on the stored ToString() text, so the value must
+			// be given in that same form.
+			List<PortalBusinessObjectDetail> list = dataContext.PortalBusinessObjectDetails.Where(
+				c => c.PropertyName == propertyName &&
+				c.PropertyValue == propertyValue &&
+				c.Type == businessObjectType).ToList();
+
+			PortalBusinessObjectsStore pbos = null;
+
+			// Each matching detail row costs one extra query; Single() throws if its store row is
+			// missing.
+			foreach (PortalBusinessObjectDetail pbod in list)
+			{
+				pbos = dataContext.PortalBusinessObjectsStores.Where(c => c.Id == pbod.Id).Single();
+				persistedBusinessObjects.Add(pbos);
+			}
+
+			return persistedBusinessObjects;
+		}
+
+		/// <summary>
+		/// Persists the specified Business Object in the underlying store.
+		/// </summary>
+		/// <param name="businessObject">Business Object</param>
+		/// <returns>true if successful</returns>
+		public static bool InsertBusinessObject(PortalBusinessObjectsStore businessObject)
+		{
+			var properties = businessObject.GetType().GetProperties();
+			// Replaces any detail rows already attached, so only the index rows built below are
+			// saved.
+			businessObject.PortalBusinessObjectDetails = new System.Data.Linq.EntitySet<PortalBusinessObjectDetail>();
+			PortalBusinessObjectDetail oPortabBusinessObjectDatail;
+			XmlSerializerFactory xs = new XmlSerializerFactory();
+			var serializer = xs.CreateSerializer(businessObject.GetType());
+			TextWriter writer = new StringWriter();
+			XmlTextWriter xmlWriter = new XmlTextWriter(writer);
+			serializer.Serialize(xmlWriter, businessObject);
+			List<PortalBusinessObjectDetail> indexedProperties = new List<PortalBusinessObjectDetail>();
+			businessObject.SerializedData = writer.ToString();
+
+
+			// Only properties of the runtime type carrying CustomPropertyAttribute become index
+			// rows.
+			foreach (PropertyInfo pi in properties)
+			{
+				if (pi.GetCustomAttributes(typeof(CustomPropertyAttribute), false).Length == 0)
+					continue;
+				else
+				{
+					oPortabBusinessObjectDatail = new PortalBusinessObjectDetail();
+					oPortabBusinessObjectDatail.Id = businessObject.Id;
+					// Type is nullable here; .Value throws when it is null.
+					oPortabBusinessObjectDatail.Type = businessObject.Type.Value;
+					oPortabBusinessObjectDatail.PropertyName = pi.Name;
+					// Null property values get no index row, so they can never be found by
+					// FetchBusinessObject.
+					if (pi.GetValue(businessObject, null) != null)
+					{
+						oPortabBusinessObjectDatail.PropertyValue = (pi.GetValue(businessObject, null) != null ? pi.GetValue(businessObject, null).ToString() : null);
+						indexedProperties.Add(oPortabBusinessObjectDatail);
+					}
+				}
+			}
+
+			try
+			{
+
+				PortalBusinessObjectsStore pbos = new PortalBusinessObjectsStore()
+				{
+					Id = businessObject.Id,
+					SerializedData = businessObject.SerializedData,
+					Type = businessObject.Type
+				};
+
+				// The store row is submitted before its details, so their Id can refer to an
+				// existing row.
+				dataContext.PortalBusinessObjectsStores.InsertOnSubmit(pbos);
+				dataContext.SubmitChanges();
+
+				foreach (PortalBusinessObjectDetail pbod in indexedProperties)
+					dataContext.PortalBusinessObjectDetails.InsertOnSubmit(pbod);
+
+				dataContext.SubmitChanges();
+
+				return true;
+			}
+			catch (System.Exception)
+			{
+				throw;
+			}
+		}
+
+		/// <summary>
+		/// Updates the specified Business Object in the underlying store.
+		/// </summary>
+		/// <param name="businessObject">Business Object</param>
+		/// <returns>true if successful</returns>
+		public static bool UpdateBusinessObject(PortalBusinessObjectsStore businessObject)
+		{
+			// Deletes are only queued; the first SubmitChanges inside InsertBusinessObject sends
+			// them together with the new store row under the same Id.
+			dataContext.PortalBusinessObjectDetails.DeleteAllOnSubmit(dataContext.PortalBusinessObjectDetails.Where(
+				c => c.Id == businessObject.Id).ToList());
+			// Single() throws if no stored object has this Id.
+			dataContext.PortalBusinessObjectsStores.DeleteOnSubmit(dataContext.PortalBusinessObjectsStores.Where(
+				c => c.Id == businessObject.Id).Single());
+			return InsertBusinessObject(businessObject);
+
+		}
+
+		/// <summary>
+		/// Deletes the specified Business Object from the underlying store.
+		/// </summary>
+		/// <param name="businessObject">Business Object</param>
+		/// <returns>true if successful otherwise false</returns>
+		public static bool DeleteBusinessObject(PortalBusinessObjectsStore businessObject)
+		{
+			dataContext.PortalBusinessObjectDetails.DeleteAllOnSubmit(dataContext.PortalBusinessObjectDetails.Where(
+				c => c.Id == businessObject.Id).ToList());
+			dataContext.PortalBusinessObjectsStores.DeleteOnSubmit(dataContext.PortalBusinessObjectsStores.Where(
+				c => c.Id == businessObject.Id).Single());
+			try
+			{
+				dataContext.SubmitChanges();
+				return true;
+			}
+			catch (System.Exception)
+			{
+				// Any submit failure is reported as false, and the queued deletes stay pending on
+				// the shared context.
+				return false;
+			}
+		}
+	}
+}
