@@ -14,6 +14,11 @@ namespace PortalExample
 	{
 		public static void Main()
 		{
+			PrintSiteMap();
+		}
+
+		private static void PrintSiteMap()
+		{
 			CompositionContainer rootContainer = new CompositionContainer();
 			CompositionContainer moduleContainer = new CompositionContainer(rootContainer);
 			new ShellModuleInitializer().Load(moduleContainer);
