@@ -5,6 +5,7 @@ using System.IO;
 using System.Xml.Serialization;
 using Portal.BusinessComponent.Entities;
 using Portal.EntityServices;
+using CustomPropertyAttribute = Bootcamp.Portal.DataAccessEntities.CustomPropertyAttribute;
 
 namespace Portal.MiddleWare
 {

@@ -15,6 +15,7 @@ namespace PortalExample
 		public static void Main()
 		{
 			PrintSiteMap();
+			BootcampExample.Run();
 		}
 
 		private static void PrintSiteMap()

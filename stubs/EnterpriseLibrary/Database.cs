@@ -1,0 +1,216 @@
+// Stand-in for Enterprise Library's data access block (Microsoft.Practices.EnterpriseLibrary.Data):
+// builds Npgsql commands and hands every call on to Npgsql/PostgreSQL.
+using System;
+using System.Data;
+using System.Data.Common;
+using System.Data.SqlClient;
+using System.Globalization;
+using Npgsql;
+
+namespace Microsoft.Practices.EnterpriseLibrary.Data
+{
+	public abstract class Database
+	{
+		protected Database(string connectionString)
+		{
+			if (connectionString == null)
+				throw new ArgumentNullException(nameof(connectionString));
+			ConnectionString = connectionString;
+		}
+
+		public string ConnectionString { get; }
+
+		/// <summary>A new, closed connection.</summary>
+		public abstract DbConnection CreateConnection();
+
+		public DbCommand GetStoredProcCommand(string storedProcedureName)
+		{
+			return new NpgsqlCommand(storedProcedureName) { CommandType = CommandType.StoredProcedure };
+		}
+
+		public DbCommand GetSqlStringCommand(string query)
+		{
+			return new NpgsqlCommand(query) { CommandType = CommandType.Text };
+		}
+
+		public void AddInParameter(DbCommand command, string name, DbType dbType, object value)
+		{
+			if (command == null)
+				throw new ArgumentNullException(nameof(command));
+			DbParameter parameter = command.CreateParameter();
+			parameter.ParameterName = name;
+			parameter.Direction = ParameterDirection.Input;
+			// Npgsql sends DbType.Xml as xml and DbType.Guid as uuid.
+			parameter.DbType = dbType;
+			parameter.Value = ToParameterType(value, dbType);
+			command.Parameters.Add(parameter);
+		}
+
+		public void SetParameterValue(DbCommand command, string parameterName, object value)
+		{
+			if (command == null)
+				throw new ArgumentNullException(nameof(command));
+			DbParameter parameter = FindParameter(command, parameterName);
+			parameter.Value = ToParameterType(value, parameter.DbType);
+		}
+
+		public IDataReader ExecuteReader(DbCommand command)
+		{
+			DbConnection connection = CreateConnection();
+			try
+			{
+				connection.Open();
+				command.Connection = Inner(connection);
+				return command.ExecuteReader(CommandBehavior.CloseConnection);
+			}
+			catch
+			{
+				connection.Dispose();
+				throw;
+			}
+		}
+
+		public IDataReader ExecuteReader(DbCommand command, DbTransaction transaction)
+		{
+			Bind(command, transaction);
+			return command.ExecuteReader();
+		}
+
+		public int ExecuteNonQuery(DbCommand command)
+		{
+			using (DbConnection connection = CreateConnection())
+			{
+				connection.Open();
+				command.Connection = Inner(connection);
+				return command.ExecuteNonQuery();
+			}
+		}
+
+		public int ExecuteNonQuery(DbCommand command, DbTransaction transaction)
+		{
+			Bind(command, transaction);
+			return command.ExecuteNonQuery();
+		}
+
+		static DbConnection Inner(DbConnection connection)
+		{
+			SqlConnection sqlConnection = connection as SqlConnection;
+			return sqlConnection == null ? connection : sqlConnection.InnerConnection;
+		}
+
+		static void Bind(DbCommand command, DbTransaction transaction)
+		{
+			if (command == null)
+				throw new ArgumentNullException(nameof(command));
+			if (transaction == null)
+				throw new ArgumentNullException(nameof(transaction));
+			SqlTransaction sqlTransaction = transaction as SqlTransaction;
+			DbTransaction inner = sqlTransaction == null ? transaction : sqlTransaction.InnerTransaction;
+			if (inner.Connection == null)
+				throw new InvalidOperationException("The transaction has already ended.");
+			command.Connection = inner.Connection;
+			command.Transaction = inner;
+		}
+
+		static DbParameter FindParameter(DbCommand command, string parameterName)
+		{
+			string wanted = parameterName.TrimStart('@', ':');
+			foreach (DbParameter parameter in command.Parameters)
+			{
+				if (string.Equals(parameter.ParameterName.TrimStart('@', ':'), wanted, StringComparison.OrdinalIgnoreCase))
+					return parameter;
+			}
+			throw new ArgumentException("The command has no parameter named '" + parameterName + "'.", nameof(parameterName));
+		}
+
+		/// <summary>Turns a value into the .NET type of the DbType, as the real client does before sending it.</summary>
+		static object ToParameterType(object value, DbType dbType)
+		{
+			if (value == null || value is DBNull)
+				return DBNull.Value;
+			Type type = ClrType(dbType);
+			if (type == null || type.IsInstanceOfType(value))
+				return value;
+			if (type == typeof(string))
+				return Convert.ToString(value, CultureInfo.InvariantCulture);
+			if (type == typeof(Guid))
+			{
+				if (value is string text)
+					return Guid.Parse(text);
+				if (value is byte[] bytes)
+					return new Guid(bytes);
+				return value;
+			}
+			if (type == typeof(DateTimeOffset))
+			{
+				if (value is string text)
+					return DateTimeOffset.Parse(text, CultureInfo.InvariantCulture);
+				if (value is DateTime dateTime)
+					return new DateTimeOffset(dateTime);
+				return value;
+			}
+			if (type == typeof(TimeSpan))
+			{
+				if (value is string text)
+					return TimeSpan.Parse(text, CultureInfo.InvariantCulture);
+				return value;
+			}
+			if (value is IConvertible && typeof(IConvertible).IsAssignableFrom(type))
+				return Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
+			return value;
+		}
+
+		static Type ClrType(DbType dbType)
+		{
+			switch (dbType)
+			{
+				case DbType.AnsiString:
+				case DbType.AnsiStringFixedLength:
+				case DbType.String:
+				case DbType.StringFixedLength:
+				case DbType.Xml:
+					return typeof(string);
+				case DbType.Boolean:
+					return typeof(bool);
+				case DbType.Byte:
+					return typeof(byte);
+				case DbType.SByte:
+					return typeof(sbyte);
+				case DbType.Int16:
+					return typeof(short);
+				case DbType.Int32:
+					return typeof(int);
+				case DbType.Int64:
+					return typeof(long);
+				case DbType.UInt16:
+					return typeof(ushort);
+				case DbType.UInt32:
+					return typeof(uint);
+				case DbType.UInt64:
+					return typeof(ulong);
+				case DbType.Single:
+					return typeof(float);
+				case DbType.Double:
+					return typeof(double);
+				case DbType.Decimal:
+				case DbType.Currency:
+				case DbType.VarNumeric:
+					return typeof(decimal);
+				case DbType.Date:
+				case DbType.DateTime:
+				case DbType.DateTime2:
+					return typeof(DateTime);
+				case DbType.DateTimeOffset:
+					return typeof(DateTimeOffset);
+				case DbType.Time:
+					return typeof(TimeSpan);
+				case DbType.Guid:
+					return typeof(Guid);
+				case DbType.Binary:
+					return typeof(byte[]);
+				default:
+					return null;
+			}
+		}
+	}
+}
