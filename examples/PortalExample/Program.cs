@@ -16,6 +16,7 @@ namespace PortalExample
 		{
 			PrintSiteMap();
 			BootcampExample.Run();
+			MiddleWareExample.Run();
 		}
 
 		private static void PrintSiteMap()

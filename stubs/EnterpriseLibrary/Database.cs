@@ -128,88 +128,19 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
 		{
 			if (value == null || value is DBNull)
 				return DBNull.Value;
-			Type type = ClrType(dbType);
-			if (type == null || type.IsInstanceOfType(value))
-				return value;
-			if (type == typeof(string))
-				return Convert.ToString(value, CultureInfo.InvariantCulture);
-			if (type == typeof(Guid))
-			{
-				if (value is string text)
-					return Guid.Parse(text);
-				if (value is byte[] bytes)
-					return new Guid(bytes);
-				return value;
-			}
-			if (type == typeof(DateTimeOffset))
-			{
-				if (value is string text)
-					return DateTimeOffset.Parse(text, CultureInfo.InvariantCulture);
-				if (value is DateTime dateTime)
-					return new DateTimeOffset(dateTime);
-				return value;
-			}
-			if (type == typeof(TimeSpan))
-			{
-				if (value is string text)
-					return TimeSpan.Parse(text, CultureInfo.InvariantCulture);
-				return value;
-			}
-			if (value is IConvertible && typeof(IConvertible).IsAssignableFrom(type))
-				return Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
-			return value;
-		}
-
-		static Type ClrType(DbType dbType)
-		{
 			switch (dbType)
 			{
-				case DbType.AnsiString:
-				case DbType.AnsiStringFixedLength:
-				case DbType.String:
-				case DbType.StringFixedLength:
-				case DbType.Xml:
-					return typeof(string);
-				case DbType.Boolean:
-					return typeof(bool);
-				case DbType.Byte:
-					return typeof(byte);
-				case DbType.SByte:
-					return typeof(sbyte);
-				case DbType.Int16:
-					return typeof(short);
-				case DbType.Int32:
-					return typeof(int);
-				case DbType.Int64:
-					return typeof(long);
-				case DbType.UInt16:
-					return typeof(ushort);
-				case DbType.UInt32:
-					return typeof(uint);
-				case DbType.UInt64:
-					return typeof(ulong);
-				case DbType.Single:
-					return typeof(float);
-				case DbType.Double:
-					return typeof(double);
-				case DbType.Decimal:
-				case DbType.Currency:
-				case DbType.VarNumeric:
-					return typeof(decimal);
-				case DbType.Date:
-				case DbType.DateTime:
-				case DbType.DateTime2:
-					return typeof(DateTime);
-				case DbType.DateTimeOffset:
-					return typeof(DateTimeOffset);
-				case DbType.Time:
-					return typeof(TimeSpan);
 				case DbType.Guid:
-					return typeof(Guid);
-				case DbType.Binary:
-					return typeof(byte[]);
+					return value is string ? Guid.Parse((string)value) : value;
+				case DbType.Int32:
+					return Convert.ToInt32(value, CultureInfo.InvariantCulture);
+				case DbType.Boolean:
+					return Convert.ToBoolean(value, CultureInfo.InvariantCulture);
+				case DbType.String:
+				case DbType.Xml:
+					return Convert.ToString(value, CultureInfo.InvariantCulture);
 				default:
-					return null;
+					return value;
 			}
 		}
 	}

@@ -200,14 +200,8 @@ namespace System.Data.SqlClient
 		{
 			if (type == null || type.IsInstanceOfType(value))
 				return value;
-			if (type == typeof(Guid))
-			{
-				if (value is string text)
-					return Guid.Parse(text);
-				if (value is byte[] bytes)
-					return new Guid(bytes);
-				return value;
-			}
+			if (type == typeof(Guid) && value is string)
+				return Guid.Parse((string)value);
 			if (value is IConvertible && typeof(IConvertible).IsAssignableFrom(type))
 				return Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
 			return value;

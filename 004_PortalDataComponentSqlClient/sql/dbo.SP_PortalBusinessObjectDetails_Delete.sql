@@ -1,0 +1,1 @@
+DELETE FROM PortalBusinessObjectDetails WHERE BusinessObjectsDetailsId = @BusinessObjectsDetailsId

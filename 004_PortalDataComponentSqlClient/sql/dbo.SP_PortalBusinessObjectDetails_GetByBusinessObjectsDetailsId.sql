@@ -1,0 +1,3 @@
+SELECT BusinessObjectsDetailsId, BusinessObjectId, BusinessObjectPropertyName, BusinessObjectPropertyValue, BusinessObjectType
+FROM PortalBusinessObjectDetails
+WHERE BusinessObjectsDetailsId = @BusinessObjectsDetailsId

@@ -1,0 +1,4 @@
+SELECT BusinessObjectsDetailsId, BusinessObjectId, BusinessObjectPropertyName, BusinessObjectPropertyValue, BusinessObjectType
+FROM PortalBusinessObjectDetails
+ORDER BY BusinessObjectsDetailsId;
+SELECT count(*)::int FROM PortalBusinessObjectDetails

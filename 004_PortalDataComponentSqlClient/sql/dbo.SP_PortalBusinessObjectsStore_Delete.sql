@@ -1,0 +1,1 @@
+DELETE FROM PortalBusinessObjectsStore WHERE BusinessObjectId = @BusinessObjectId

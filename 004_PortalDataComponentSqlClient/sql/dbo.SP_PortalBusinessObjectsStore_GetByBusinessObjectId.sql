@@ -1,0 +1,3 @@
+SELECT BusinessObjectId, BusinessObjectSerializedData, BusinessObjectType
+FROM PortalBusinessObjectsStore
+WHERE BusinessObjectId = @BusinessObjectId

@@ -1,0 +1,2 @@
+INSERT INTO PortalBusinessObjectsStore (BusinessObjectId, BusinessObjectSerializedData, BusinessObjectType)
+VALUES (@BusinessObjectId, @BusinessObjectSerializedData, @BusinessObjectType)
