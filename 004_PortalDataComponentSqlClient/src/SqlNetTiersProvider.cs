@@ -41,21 +41,6 @@ namespace Portal.DataComponent.SqlClient
 			_providerInvariantName = config["providerInvariantName"];
 		}
 
-		public string ConnectionString
-		{
-			get { return _connectionString; }
-		}
-
-		public bool UseStoredProcedure
-		{
-			get { return _useStoredProcedure; }
-		}
-
-		public string ProviderInvariantName
-		{
-			get { return _providerInvariantName; }
-		}
-
 		/// <summary>
 		/// A new transaction manager on this provider's database; call BeginTransaction to open it.
 		/// </summary>
