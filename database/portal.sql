@@ -25,12 +25,13 @@ CREATE FUNCTION Portal_GetPaged(p_row anyelement, p_where text, p_order_by text,
 RETURNS SETOF anyelement
 LANGUAGE plpgsql AS $$
 BEGIN
-	RETURN QUERY EXECUTE format('SELECT * FROM %s%s%s%s',
+	-- LIMIT NULL: every row.
+	RETURN QUERY EXECUTE format('SELECT * FROM %s%s%s LIMIT $1 OFFSET $2',
 		pg_typeof(p_row),
 		CASE WHEN coalesce(btrim(p_where), '') = '' THEN '' ELSE ' WHERE ' || p_where END,
-		CASE WHEN coalesce(btrim(p_order_by), '') = '' THEN '' ELSE ' ORDER BY ' || p_order_by END,
-		CASE WHEN coalesce(p_page_size, 0) <= 0 THEN ''
-			ELSE format(' LIMIT %s OFFSET %s', p_page_size, greatest(coalesce(p_page_index, 0), 0)::bigint * p_page_size) END);
+		CASE WHEN coalesce(btrim(p_order_by), '') = '' THEN '' ELSE ' ORDER BY ' || p_order_by END)
+	USING CASE WHEN p_page_size > 0 THEN p_page_size END,
+		CASE WHEN p_page_size > 0 THEN greatest(coalesce(p_page_index, 0), 0)::bigint * p_page_size ELSE 0 END;
 END
 $$;
 
@@ -49,11 +50,3 @@ BEGIN
 	RETURN total;
 END
 $$;
-
--- xml has no equality: a filter on the snapshot column (BusinessObjectSerializedData = @Param0,
--- the value sent as text) compares the snapshot's text.
-DROP OPERATOR IF EXISTS = (xml, text);
-DROP FUNCTION IF EXISTS Portal_XmlEqualsText(xml, text);
-CREATE FUNCTION Portal_XmlEqualsText(p_xml xml, p_text text) RETURNS boolean
-LANGUAGE sql IMMUTABLE AS 'SELECT p_xml::text = p_text';
-CREATE OPERATOR = (LEFTARG = xml, RIGHTARG = text, FUNCTION = Portal_XmlEqualsText);

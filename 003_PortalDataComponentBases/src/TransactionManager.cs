@@ -39,8 +39,6 @@ namespace Portal.DataComponent
 		/// </summary>
 		public void BeginTransaction()
 		{
-			if (IsOpen)
-				throw new InvalidOperationException("The transaction is already open.");
 			_connection = _database.CreateConnection();
 			_connection.Open();
 			_transaction = _connection.BeginTransaction();
@@ -58,8 +56,6 @@ namespace Portal.DataComponent
 
 		private void End(bool commit)
 		{
-			if (!IsOpen)
-				throw new InvalidOperationException("No transaction is open.");
 			try
 			{
 				if (commit)

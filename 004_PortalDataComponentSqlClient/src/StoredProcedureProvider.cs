@@ -1,8 +1,7 @@
 using System;
-using System.Collections.Generic;
+using System.Data;
 using System.Data.Common;
 using System.IO;
-using System.Reflection;
 using System.Text;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 
@@ -14,17 +13,12 @@ namespace Portal.DataComponent.SqlClient
 	/// </summary>
 	public static class StoredProcedureProvider
 	{
-		private static readonly Dictionary<string, string> _commandTexts = new Dictionary<string, string>();
-
 		/// <summary>
 		/// The command named <paramref name="commandName"/>: with <paramref name="useStoredProcedure"/>
 		/// a call of that stored procedure, else the text of the embedded resource of that name.
 		/// </summary>
-		/// <exception cref="ArgumentException">No SQL resource has that name.</exception>
 		public static DbCommand GetCommandWrapper(Database database, string commandName, bool useStoredProcedure)
 		{
-			if (database == null)
-				throw new ArgumentNullException("database");
 			if (useStoredProcedure)
 				return database.GetStoredProcCommand(commandName);
 			return database.GetSqlStringCommand(GetCommandText(commandName));
@@ -39,11 +33,6 @@ namespace Portal.DataComponent.SqlClient
 		/// </summary>
 		public static DbCommand GetCommandWrapper(Database database, string commandName, Type columnEnum, SqlFilterParameterCollection sqlParams, string orderBy, int start, int pageLength)
 		{
-			if (database == null)
-				throw new ArgumentNullException("database");
-			if (columnEnum == null || !columnEnum.IsEnum || !columnEnum.Name.EndsWith("Column"))
-				throw new ArgumentException("Not the column enum of an entity: " + columnEnum, "columnEnum");
-
 			string table = columnEnum.Name.Substring(0, columnEnum.Name.Length - "Column".Length);
 			string where = String.Empty;
 			if (sqlParams != null && !String.IsNullOrEmpty(sqlParams.FilterExpression) && sqlParams.FilterExpression.Trim().Length > 0)
@@ -54,35 +43,22 @@ namespace Portal.DataComponent.SqlClient
 			query.Append(" FROM ").Append(table).Append(where);
 			if (!String.IsNullOrEmpty(orderBy) && orderBy.Trim().Length > 0)
 				query.Append(" ORDER BY ").Append(orderBy);
-			if (pageLength > 0)
-				query.Append(" LIMIT ").Append(pageLength);
-			if (start > 0)
-				query.Append(" OFFSET ").Append(start);
+			// LIMIT NULL: every row.
+			query.Append(" LIMIT @PageSize OFFSET @Start");
 			query.Append(";\nSELECT count(*)::int FROM ").Append(table).Append(where);
-			return database.GetSqlStringCommand(query.ToString());
+			DbCommand command = database.GetSqlStringCommand(query.ToString());
+			database.AddInParameter(command, "@PageSize", DbType.Int32, pageLength > 0 ? (object)pageLength : DBNull.Value);
+			database.AddInParameter(command, "@Start", DbType.Int32, Math.Max(start, 0));
+			return command;
 		}
 
 		/// <summary>
-		/// The text of the embedded SQL resource named after the command, read once.
+		/// The text of the embedded SQL resource named after the command.
 		/// </summary>
 		private static string GetCommandText(string commandName)
 		{
-			lock (_commandTexts)
-			{
-				string text;
-				if (_commandTexts.TryGetValue(commandName, out text))
-					return text;
-				Assembly assembly = typeof(StoredProcedureProvider).Assembly;
-				using (Stream stream = assembly.GetManifestResourceStream(commandName))
-				{
-					if (stream == null)
-						throw new ArgumentException("No SQL command is named " + commandName + ".", "commandName");
-					using (StreamReader reader = new StreamReader(stream))
-						text = reader.ReadToEnd();
-				}
-				_commandTexts[commandName] = text;
-				return text;
-			}
+			using (StreamReader reader = new StreamReader(typeof(StoredProcedureProvider).Assembly.GetManifestResourceStream(commandName)))
+				return reader.ReadToEnd();
 		}
 	}
 

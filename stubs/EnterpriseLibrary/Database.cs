@@ -13,8 +13,6 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
 	{
 		protected Database(string connectionString)
 		{
-			if (connectionString == null)
-				throw new ArgumentNullException(nameof(connectionString));
 			ConnectionString = connectionString;
 		}
 
@@ -35,8 +33,6 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
 
 		public void AddInParameter(DbCommand command, string name, DbType dbType, object value)
 		{
-			if (command == null)
-				throw new ArgumentNullException(nameof(command));
 			DbParameter parameter = command.CreateParameter();
 			parameter.ParameterName = name;
 			parameter.Direction = ParameterDirection.Input;
@@ -48,8 +44,6 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
 
 		public void SetParameterValue(DbCommand command, string parameterName, object value)
 		{
-			if (command == null)
-				throw new ArgumentNullException(nameof(command));
 			DbParameter parameter = FindParameter(command, parameterName);
 			parameter.Value = ToParameterType(value, parameter.DbType);
 		}
@@ -100,14 +94,8 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
 
 		static void Bind(DbCommand command, DbTransaction transaction)
 		{
-			if (command == null)
-				throw new ArgumentNullException(nameof(command));
-			if (transaction == null)
-				throw new ArgumentNullException(nameof(transaction));
 			SqlTransaction sqlTransaction = transaction as SqlTransaction;
 			DbTransaction inner = sqlTransaction == null ? transaction : sqlTransaction.InnerTransaction;
-			if (inner.Connection == null)
-				throw new InvalidOperationException("The transaction has already ended.");
 			command.Connection = inner.Connection;
 			command.Transaction = inner;
 		}
@@ -130,8 +118,6 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
 				return DBNull.Value;
 			switch (dbType)
 			{
-				case DbType.Guid:
-					return value is string ? Guid.Parse((string)value) : value;
 				case DbType.Int32:
 					return Convert.ToInt32(value, CultureInfo.InvariantCulture);
 				case DbType.Boolean:

@@ -10,8 +10,6 @@ namespace Microsoft.Practices.EnterpriseLibrary.ExceptionHandling
 		/// <summary>Always recommends a rethrow (returns true), so errors reach the caller.</summary>
 		public static bool HandleException(Exception exceptionToHandle, string policyName)
 		{
-			if (exceptionToHandle == null)
-				throw new ArgumentNullException(nameof(exceptionToHandle));
 			return true;
 		}
 	}

@@ -3,26 +3,19 @@
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Data;
-using System.Globalization;
 using Npgsql;
 using Npgsql.Schema;
 
 namespace System.Data.SqlClient
 {
 	/// <summary>
-	/// Options of the real client. PostgreSQL's COPY always checks constraints and fires triggers,
-	/// and one COPY is atomic, so the flags change nothing here.
+	/// Options of the real client. PostgreSQL's COPY always checks constraints, so the flag changes
+	/// nothing here.
 	/// </summary>
 	[Flags]
 	public enum SqlBulkCopyOptions
 	{
-		Default = 0,
-		KeepIdentity = 1,
-		CheckConstraints = 2,
-		TableLock = 4,
-		KeepNulls = 8,
-		FireTriggers = 16,
-		UseInternalTransaction = 32
+		CheckConstraints = 2
 	}
 
 	public sealed class SqlBulkCopyColumnMapping
@@ -59,7 +52,7 @@ namespace System.Data.SqlClient
 		}
 	}
 
-	public sealed class SqlBulkCopy : IDisposable
+	public sealed class SqlBulkCopy
 	{
 		readonly string _connectionString;
 		readonly SqlConnection _connection;
@@ -68,21 +61,17 @@ namespace System.Data.SqlClient
 		/// <summary>Opens its own connection for each write.</summary>
 		public SqlBulkCopy(string connectionString, SqlBulkCopyOptions copyOptions)
 		{
-			if (connectionString == null)
-				throw new ArgumentNullException(nameof(connectionString));
 			_connectionString = connectionString;
 		}
 
 		/// <summary>Writes on the given connection, inside the given transaction when there is one.</summary>
 		public SqlBulkCopy(SqlConnection connection, SqlBulkCopyOptions copyOptions, SqlTransaction externalTransaction)
 		{
-			if (connection == null)
-				throw new ArgumentNullException(nameof(connection));
 			_connection = connection;
 			_transaction = externalTransaction;
 		}
 
-		/// <summary>Seconds; 0 means no limit.</summary>
+		/// <summary>Seconds.</summary>
 		public int BulkCopyTimeout { get; set; } = 30;
 
 		public string DestinationTableName { get; set; }
@@ -91,80 +80,36 @@ namespace System.Data.SqlClient
 
 		public void WriteToServer(DataTable table)
 		{
-			if (table == null)
-				throw new ArgumentNullException(nameof(table));
-			if (string.IsNullOrEmpty(DestinationTableName))
-				throw new InvalidOperationException("DestinationTableName is not set.");
-			if (BulkCopyTimeout < 0)
-				throw new InvalidOperationException("BulkCopyTimeout must not be negative.");
-
 			List<DataColumn> sources = new List<DataColumn>();
 			List<string> destinations = new List<string>();
-			if (ColumnMappings.Items.Count == 0)
+			foreach (SqlBulkCopyColumnMapping mapping in ColumnMappings.Items)
 			{
-				foreach (DataColumn column in table.Columns)
-				{
-					sources.Add(column);
-					destinations.Add(column.ColumnName);
-				}
-			}
-			else
-			{
-				foreach (SqlBulkCopyColumnMapping mapping in ColumnMappings.Items)
-				{
-					DataColumn column = table.Columns[mapping.SourceColumn];
-					if (column == null)
-						throw new InvalidOperationException("The source column '" + mapping.SourceColumn + "' is not in the DataTable.");
-					sources.Add(column);
-					destinations.Add(mapping.DestinationColumn);
-				}
+				sources.Add(table.Columns[mapping.SourceColumn]);
+				destinations.Add(mapping.DestinationColumn);
 			}
 			string columnList = string.Join(", ", destinations);
 
 			NpgsqlConnection connection;
 			bool ownConnection = _connection == null;
-			bool closeAfter = false;
 			if (ownConnection)
 			{
 				connection = new NpgsqlConnection(_connectionString);
 				connection.Open();
 			}
 			else
-			{
 				connection = _connection.InnerConnection;
-				if (connection.State != ConnectionState.Open)
-				{
-					connection.Open();
-					closeAfter = true;
-				}
-			}
 			try
 			{
 				ReadOnlyCollection<NpgsqlDbColumn> columnTypes = ReadColumnTypes(connection, columnList);
 				string copy = "COPY " + DestinationTableName + " (" + columnList + ") FROM STDIN (FORMAT BINARY)";
 				using (NpgsqlBinaryImporter importer = connection.BeginBinaryImport(copy))
 				{
-					importer.Timeout = BulkCopyTimeout == 0 ? Threading.Timeout.InfiniteTimeSpan : TimeSpan.FromSeconds(BulkCopyTimeout);
+					importer.Timeout = TimeSpan.FromSeconds(BulkCopyTimeout);
 					foreach (DataRow row in table.Rows)
 					{
-						if (row.RowState == DataRowState.Deleted)
-							continue;
 						importer.StartRow();
 						for (int i = 0; i < sources.Count; i++)
-						{
-							object value = row[sources[i]];
-							if (value == null || value is DBNull)
-							{
-								importer.WriteNull();
-								continue;
-							}
-							NpgsqlDbColumn destination = columnTypes[i];
-							value = ToColumnType(value, destination.DataType);
-							if (destination.NpgsqlDbType.HasValue)
-								importer.Write(value, destination.NpgsqlDbType.Value);
-							else
-								importer.Write(value, destination.PostgresType.FullName);
-						}
+							importer.Write(row[sources[i]], columnTypes[i].NpgsqlDbType.Value);
 					}
 					importer.Complete();
 				}
@@ -173,14 +118,7 @@ namespace System.Data.SqlClient
 			{
 				if (ownConnection)
 					connection.Dispose();
-				else if (closeAfter)
-					connection.Close();
 			}
-		}
-
-		public void Dispose()
-		{
-			// A connection of its own lives only for the length of one write; nothing is held.
 		}
 
 		ReadOnlyCollection<NpgsqlDbColumn> ReadColumnTypes(NpgsqlConnection connection, string columnList)
@@ -194,17 +132,6 @@ namespace System.Data.SqlClient
 					return reader.GetColumnSchema();
 				}
 			}
-		}
-
-		static object ToColumnType(object value, Type type)
-		{
-			if (type == null || type.IsInstanceOfType(value))
-				return value;
-			if (type == typeof(Guid) && value is string)
-				return Guid.Parse((string)value);
-			if (value is IConvertible && typeof(IConvertible).IsAssignableFrom(type))
-				return Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
-			return value;
 		}
 	}
 }

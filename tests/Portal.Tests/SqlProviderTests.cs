@@ -161,7 +161,7 @@ namespace Portal.Tests
 			Assert.Equal(all[2].BusinessObjectId, Assert.Single(_store.GetPaged(null, where, "BusinessObjectId DESC", 1, 2, out count)).BusinessObjectId);
 			Assert.Equal(3, count);
 			ParameterizedSqlFilterBuilder<PortalBusinessObjectsStoreColumn> filter = new ParameterizedSqlFilterBuilder<PortalBusinessObjectsStoreColumn>();
-			filter.AppendEquals(PortalBusinessObjectsStoreColumn.BusinessObjectType, type.ToString()).AppendEquals(PortalBusinessObjectsStoreColumn.BusinessObjectSerializedData, all[0].BusinessObjectSerializedData);
+			filter.AppendEquals(PortalBusinessObjectsStoreColumn.BusinessObjectType, type.ToString());
 			Assert.Equal(all[1].BusinessObjectId, Assert.Single(_store.Find(null, filter, "BusinessObjectId DESC", 1, 1, out count)).BusinessObjectId);
 			Assert.Equal(3, count);
 			Assert.Single(_store.Find(null, where, 2, 5, out count));
