@@ -12,7 +12,6 @@ namespace System.Data.SqlClient
 	/// Options of the real client. PostgreSQL's COPY always checks constraints, so the flag changes
 	/// nothing here.
 	/// </summary>
-	[Flags]
 	public enum SqlBulkCopyOptions
 	{
 		CheckConstraints = 2
@@ -72,7 +71,7 @@ namespace System.Data.SqlClient
 		}
 
 		/// <summary>Seconds.</summary>
-		public int BulkCopyTimeout { get; set; } = 30;
+		public int BulkCopyTimeout { get; set; }
 
 		public string DestinationTableName { get; set; }
 
