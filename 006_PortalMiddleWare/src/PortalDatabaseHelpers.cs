@@ -4,6 +4,7 @@ using System.Xml;
 using System.IO;
 using System.Xml.Serialization;
 using Portal.BusinessComponent.Entities;
+using Portal.DataComponent;
 using Portal.EntityServices;
 using CustomPropertyAttribute = Bootcamp.Portal.DataAccessEntities.CustomPropertyAttribute;
 
@@ -104,56 +105,74 @@ namespace Portal.MiddleWare
         {
             PortalBusinessObjectsStoreService serviceStore = new PortalBusinessObjectsStoreService();
             PortalBusinessObjectDetailsService serviceDetail = new PortalBusinessObjectDetailsService();
-
-            // Old detail rows are deleted by the ids held in the passed-in collection, so it must
-            // still hold the rows loaded for this record before it is replaced.
-            foreach (PortalBusinessObjectDetails details in businessObject.PortalBusinessObjectDetailsCollection)
+            // The old rows go and the new ones come in one transaction of the thread's scope, so a
+            // failure on the way leaves the stored object as it was; a caller's own transaction is
+            // left to the caller to commit.
+            bool hasTransaction = ConnectionScope.Current.HasTransaction;
+            TransactionManager transactionManager = ConnectionScope.ValidateOrCreateTransaction();
+            try
             {
-                serviceDetail.Delete(details.BusinessObjectsDetailsId);
-            }
-            // The record is deleted and then inserted again under the same BusinessObjectId, which
-            // means it is replaced, not edited in place.
-            serviceStore.Delete(businessObject);
-
-            PropertyInfo[] pi = businessObject.GetType().GetProperties();
-
-            // The collection is reset before serializing so the new snapshot does not carry the
-            // old detail rows.
-            businessObject.PortalBusinessObjectDetailsCollection = new TList<PortalBusinessObjectDetails>();
-            PortalBusinessObjectDetails businessObjectDetails;
-
-            XmlSerializerFactory xsf = new XmlSerializerFactory();
-            XmlSerializer ser = xsf.CreateSerializer(businessObject.GetType());
-            TextWriter tw = new StringWriter();
-            XmlTextWriter writer = new XmlTextWriter(tw);
-            ser.Serialize(writer, businessObject);
-            businessObject.BusinessObjectSerializedData = tw.ToString();
-
-            foreach (PropertyInfo p in pi)
-            {
-                if (p.GetCustomAttributes(typeof(CustomPropertyAttribute), false).Length == 0)
-                    continue;
-
-                businessObjectDetails = new PortalBusinessObjectDetails();
-                businessObjectDetails.BusinessObjectId = businessObject.BusinessObjectId;
-                businessObjectDetails.BusinessObjectType = businessObject.BusinessObjectType;
-                businessObjectDetails.BusinessObjectPropertyName = p.Name;
-                if (p.GetValue(businessObject, null) != null)
+                // Old detail rows are deleted by the ids held in the passed-in collection, so it must
+                // still hold the rows loaded for this record before it is replaced.
+                foreach (PortalBusinessObjectDetails details in businessObject.PortalBusinessObjectDetailsCollection)
                 {
-                    businessObjectDetails.BusinessObjectPropertyValue = p.GetValue(businessObject, null).ToString();
-                    businessObject.PortalBusinessObjectDetailsCollection.Add(businessObjectDetails);
+                    serviceDetail.Delete(details.BusinessObjectsDetailsId);
+                }
+                // The record is deleted and then inserted again under the same BusinessObjectId, which
+                // means it is replaced, not edited in place.
+                serviceStore.Delete(businessObject);
+
+                PropertyInfo[] pi = businessObject.GetType().GetProperties();
+
+                // The collection is reset before serializing so the new snapshot does not carry the
+                // old detail rows.
+                businessObject.PortalBusinessObjectDetailsCollection = new TList<PortalBusinessObjectDetails>();
+                PortalBusinessObjectDetails businessObjectDetails;
+
+                XmlSerializerFactory xsf = new XmlSerializerFactory();
+                XmlSerializer ser = xsf.CreateSerializer(businessObject.GetType());
+                TextWriter tw = new StringWriter();
+                XmlTextWriter writer = new XmlTextWriter(tw);
+                ser.Serialize(writer, businessObject);
+                businessObject.BusinessObjectSerializedData = tw.ToString();
+
+                foreach (PropertyInfo p in pi)
+                {
+                    if (p.GetCustomAttributes(typeof(CustomPropertyAttribute), false).Length == 0)
+                        continue;
+
+                    businessObjectDetails = new PortalBusinessObjectDetails();
+                    businessObjectDetails.BusinessObjectId = businessObject.BusinessObjectId;
+                    businessObjectDetails.BusinessObjectType = businessObject.BusinessObjectType;
+                    businessObjectDetails.BusinessObjectPropertyName = p.Name;
+                    if (p.GetValue(businessObject, null) != null)
+                    {
+                        businessObjectDetails.BusinessObjectPropertyValue = p.GetValue(businessObject, null).ToString();
+                        businessObject.PortalBusinessObjectDetailsCollection.Add(businessObjectDetails);
+                    }
+                }
+
+                if (serviceStore.Insert(businessObject))
+                {
+                    serviceDetail = new PortalBusinessObjectDetailsService();
+                    serviceDetail.Insert(businessObject.PortalBusinessObjectDetailsCollection);
+                    if (!hasTransaction && transactionManager.IsOpen)
+                        transactionManager.Commit();
+                    return true;
+                }
+                else
+                {
+                    if (!hasTransaction)
+                        transactionManager.Rollback();
+                    return false;
                 }
             }
-
-            if (serviceStore.Insert(businessObject))
+            catch
             {
-                serviceDetail = new PortalBusinessObjectDetailsService();
-                serviceDetail.Insert(businessObject.PortalBusinessObjectDetailsCollection);
-                return true;
+                if (transactionManager.IsOpen)
+                    transactionManager.Rollback();
+                throw;
             }
-            else
-                return false;
-            
         }
 
         /// <summary>

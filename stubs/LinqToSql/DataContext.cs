@@ -6,21 +6,22 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
 using LinqToDB;
-using LinqToDB.Data;
 using LinqToDB.DataProvider.PostgreSQL;
 
 namespace System.Data.Linq
 {
 	public class DataContext
 	{
-		private readonly DataConnection _connection;
-		internal readonly List<Action<DataConnection>> Deletes = new List<Action<DataConnection>>();
-		internal readonly List<Action<DataConnection>> Inserts = new List<Action<DataConnection>>();
+		// linq2db's DataContext, like LINQ to SQL's, holds a connection only while a query or a
+		// transaction runs.
+		private readonly LinqToDB.DataContext _connection;
+		internal readonly List<Action<IDataContext>> Deletes = new List<Action<IDataContext>>();
+		internal readonly List<Action<IDataContext>> Inserts = new List<Action<IDataContext>>();
 
 		public DataContext(string connectionString)
 		{
 			// Names go out unquoted, so PostgreSQL folds them to the lower case of the schema's.
-			_connection = new DataConnection(new DataOptions().UsePostgreSQL(connectionString,
+			_connection = new LinqToDB.DataContext(new DataOptions().UsePostgreSQL(connectionString,
 				options => options with { IdentifierQuoteMode = PostgreSQLIdentifierQuoteMode.None }));
 		}
 
@@ -30,16 +31,18 @@ namespace System.Data.Linq
 		}
 
 		/// <summary>
-		/// Sends the queued deletes, then the queued inserts, in one transaction; when it fails
-		/// nothing is kept in the database and the queues stay as they were.
+		/// Sends the queued deletes, then the queued inserts, in one transaction: the ambient
+		/// TransactionScope's when there is one, else one of its own. When it fails nothing is kept
+		/// in the database and the queues stay as they were.
 		/// </summary>
 		public void SubmitChanges()
 		{
-			using (DataConnectionTransaction transaction = _connection.BeginTransaction())
+			using (DataContextTransaction transaction = Transactions.Transaction.Current == null ? _connection.BeginTransaction() : null)
 			{
-				foreach (Action<DataConnection> change in Deletes.Concat(Inserts))
+				foreach (Action<IDataContext> change in Deletes.Concat(Inserts))
 					change(_connection);
-				transaction.Commit();
+				if (transaction != null)
+					transaction.CommitTransaction();
 			}
 			Deletes.Clear();
 			Inserts.Clear();

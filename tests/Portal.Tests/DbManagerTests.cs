@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Xml.Serialization;
 using Bootcamp.Portal.DataAccess;
 using Bootcamp.Portal.DataAccessEntities;
@@ -21,7 +22,7 @@ namespace Portal.Tests
 
 	public class DbManagerTests
 	{
-		// A second context reads back the rows that DbManager's shared one wrote.
+		// A context of the test's own reads back the rows that DbManager wrote.
 		private readonly BootcampDataContext _rows = new BootcampDataContext();
 
 		private static Trainee NewTrainee(int type, string course)
@@ -81,6 +82,12 @@ namespace Portal.Tests
 			Trainee fetched = Read(DbManager.FetchBusinessObject("Name", trainee.Name, 604).Single());
 			Assert.Equal(trainee.Id, fetched.Id);
 			Assert.Equal(new[] { "Course", "Name" }, DetailNames(trainee.Id));
+
+			// XML 1.0 has no place for a control character, so the xml column refuses the snapshot.
+			trainee.Name = "Grace\u0001";
+			Assert.ThrowsAny<Exception>(() => DbManager.UpdateBusinessObject(trainee));
+			Assert.Equal(trainee.Id, Read(DbManager.FetchBusinessObject("Course", "C#", 604).Single(s => s.Id == trainee.Id)).Id);
+			Assert.Equal(new[] { "Course", "Name" }, DetailNames(trainee.Id));
 		}
 
 		[Fact]
@@ -93,6 +100,16 @@ namespace Portal.Tests
 			Assert.Empty(DbManager.FetchBusinessObject("Name", trainee.Name, 605));
 			Assert.Empty(DetailNames(trainee.Id));
 			Assert.Throws<InvalidOperationException>(() => DbManager.DeleteBusinessObject(NewTrainee(605, "C#")));
+		}
+
+		[Fact]
+		public async Task ConcurrentInsertsEachWriteTheirOwnRows()
+		{
+			Trainee[] trainees = Enumerable.Range(0, 8).Select(i => NewTrainee(606, "C#")).ToArray();
+			// A thread of its own for each insert, so they run at once whatever else is running.
+			await Task.WhenAll(trainees.Select(trainee => Task.Factory.StartNew(() => Assert.True(DbManager.InsertBusinessObject(trainee)), TaskCreationOptions.LongRunning)));
+
+			Assert.All(trainees, trainee => Assert.Equal(new[] { "Course", "Name" }, DetailNames(trainee.Id)));
 		}
 	}
 }

@@ -77,6 +77,19 @@ namespace Portal.Tests
 		}
 
 		[Fact]
+		public void AnUpdateTheDatabaseRefusesLeavesTheStoredObjectAsItWas()
+		{
+			PortalDatabaseHelpers.InsertBusinessObject(NewLecture("Attributes", "Ada"));
+			Lecture lecture = Assert.Single(Fetch("Title", "Attributes"));
+			// XML 1.0 has no place for a control character, so the xml column refuses the snapshot.
+			lecture.Title = "Attributes\u0001";
+			Assert.ThrowsAny<Exception>(() => PortalDatabaseHelpers.UpdateBusinessObject(lecture));
+
+			Lecture kept = Assert.Single(Fetch("Title", "Attributes"));
+			Assert.Equal(2, kept.PortalBusinessObjectDetailsCollection.Count);
+		}
+
+		[Fact]
 		public void OnlyTaggedValuesOfTheSameTypeAreFoundAsWritten()
 		{
 			Lecture noSpeaker = NewLecture("Lambdas", null);

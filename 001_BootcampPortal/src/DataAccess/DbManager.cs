@@ -3,6 +3,7 @@ using System.IO;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Transactions;
 using System.Xml;
 using System.Xml.Serialization;
 using Bootcamp.Portal.DataAccessEntities;
@@ -12,12 +13,6 @@ namespace Bootcamp.Portal.DataAccess
 	public static class DbManager
 	{
 		/// <summary>
-		/// One context is shared by every call, so changes queued by one method are sent by the
-		/// next SubmitChanges, whichever caller makes it.
-		/// </summary>
-		private static BootcampDataContext dataContext = new BootcampDataContext();
-
-		/// <summary>
 		/// Fetches Business Object from store
 		/// </summary>
 		/// <param name="propertyName"></param>
@@ -26,6 +21,8 @@ namespace Bootcamp.Portal.DataAccess
 		/// <returns></returns>
 		public static List<PortalBusinessObjectsStore> FetchBusinessObject(string propertyName, string propertyValue, int businessObjectType)
 		{
+			// Each call has a context of its own, so no caller sends or sees another's changes.
+			BootcampDataContext dataContext = new BootcampDataContext();
 			List<PortalBusinessObjectsStore> persistedBusinessObjects = new List<PortalBusinessObjectsStore>();
 			// Matching is exact string equality on the stored ToString() text, so the value must
 			// be given in that same form.
@@ -54,6 +51,7 @@ namespace Bootcamp.Portal.DataAccess
 		/// <returns>true if successful</returns>
 		public static bool InsertBusinessObject(PortalBusinessObjectsStore businessObject)
 		{
+			BootcampDataContext dataContext = new BootcampDataContext();
 			var properties = businessObject.GetType().GetProperties();
 			// Replaces any detail rows already attached, so only the index rows built below are
 			// saved.
@@ -126,15 +124,22 @@ namespace Bootcamp.Portal.DataAccess
 		/// <returns>true if successful</returns>
 		public static bool UpdateBusinessObject(PortalBusinessObjectsStore businessObject)
 		{
-			// Deletes are only queued; the first SubmitChanges inside InsertBusinessObject sends
-			// them together with the new store row under the same Id.
-			dataContext.PortalBusinessObjectDetails.DeleteAllOnSubmit(dataContext.PortalBusinessObjectDetails.Where(
-				c => c.Id == businessObject.Id).ToList());
-			// Single() throws if no stored object has this Id.
-			dataContext.PortalBusinessObjectsStores.DeleteOnSubmit(dataContext.PortalBusinessObjectsStores.Where(
-				c => c.Id == businessObject.Id).Single());
-			return InsertBusinessObject(businessObject);
-
+			// The deletes are sent before InsertBusinessObject adds the new store row, as a context
+			// cannot insert a row under the key of one it still holds for deletion; one transaction
+			// holds both, so a failed insert leaves the stored object as it was.
+			using (TransactionScope transaction = new TransactionScope())
+			{
+				BootcampDataContext dataContext = new BootcampDataContext();
+				dataContext.PortalBusinessObjectDetails.DeleteAllOnSubmit(dataContext.PortalBusinessObjectDetails.Where(
+					c => c.Id == businessObject.Id).ToList());
+				// Single() throws if no stored object has this Id.
+				dataContext.PortalBusinessObjectsStores.DeleteOnSubmit(dataContext.PortalBusinessObjectsStores.Where(
+					c => c.Id == businessObject.Id).Single());
+				dataContext.SubmitChanges();
+				bool inserted = InsertBusinessObject(businessObject);
+				transaction.Complete();
+				return inserted;
+			}
 		}
 
 		/// <summary>
@@ -144,6 +149,7 @@ namespace Bootcamp.Portal.DataAccess
 		/// <returns>true if successful otherwise false</returns>
 		public static bool DeleteBusinessObject(PortalBusinessObjectsStore businessObject)
 		{
+			BootcampDataContext dataContext = new BootcampDataContext();
 			dataContext.PortalBusinessObjectDetails.DeleteAllOnSubmit(dataContext.PortalBusinessObjectDetails.Where(
 				c => c.Id == businessObject.Id).ToList());
 			dataContext.PortalBusinessObjectsStores.DeleteOnSubmit(dataContext.PortalBusinessObjectsStores.Where(
@@ -155,8 +161,8 @@ namespace Bootcamp.Portal.DataAccess
 			}
 			catch (System.Exception)
 			{
-				// Any submit failure is reported as false, and the queued deletes stay pending on
-				// the shared context.
+				// Any submit failure is reported as false; the queued deletes go with this call's
+				// context.
 				return false;
 			}
 		}
