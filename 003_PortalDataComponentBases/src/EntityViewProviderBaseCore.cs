@@ -244,9 +244,9 @@ namespace Portal.DataComponent.Bases
 		/// <returns>Returns a VList&lt;Entity&gt; instance.</returns>
 		public virtual Portal.BusinessComponent.Entities.VList<Entity> GetPaged(TransactionManager mgr, out int count)
 		{
-			// Empty strings, not null, stand for no filter and no ordering; page length 0 is
-			// passed as given, so what a zero page returns depends on the abstract Get.
-			return GetPaged(mgr, String.Empty, String.Empty, 0, 0, out count);
+			// Empty strings, not null, stand for no filter and no ordering; start 0 and
+			// int.MaxValue ask for every row.
+			return GetPaged(mgr, String.Empty, String.Empty, 0, int.MaxValue, out count);
 		}
 
 

@@ -584,7 +584,15 @@ namespace Portal.DataComponent.SqlClient
 			}
 
 			// The entities are accepted only once the copy succeeded.
-			copy.WriteToServer(table);
+			try
+			{
+				copy.WriteToServer(table);
+			}
+			finally
+			{
+				// Gives back the connection the copy opened itself; a transaction's stays open.
+				copy.Close();
+			}
 			foreach(PortalBusinessObjectDetails entity in entities)
 			{
 				if (entity.EntityState != EntityState.Added)

@@ -542,7 +542,7 @@ namespace Portal.DataComponent.SqlClient
 			SqlBulkCopy copy = null;
 			// With an open transaction, the bulk copy uses that transaction's connection and
 			// transaction, so the rows commit or roll back with the rest of the work. Otherwise
-			// the copy opens its own connection from the connection string.
+			// the copy opens its own connection from the connection string, closed after the write.
 			if (transactionManager != null && transactionManager.IsOpen)
 			{
 				SqlConnection conn = transactionManager.TransactionObject.Connection as SqlConnection;
@@ -590,7 +590,15 @@ namespace Portal.DataComponent.SqlClient
 
 			// AcceptChanges is called only after WriteToServer returns. If the copy throws, the
 			// entities keep the Added state and can be sent again.
-			copy.WriteToServer(table);
+			try
+			{
+				copy.WriteToServer(table);
+			}
+			finally
+			{
+				// Gives back the connection the copy opened itself; a transaction's stays open.
+				copy.Close();
+			}
 			foreach(PortalBusinessObjectsStore entity in entities)
 			{
 				if (entity.EntityState != EntityState.Added)

@@ -53,14 +53,15 @@ namespace System.Data.SqlClient
 
 	public sealed class SqlBulkCopy
 	{
-		readonly string _connectionString;
 		readonly SqlConnection _connection;
 		readonly SqlTransaction _transaction;
+		readonly bool _ownConnection;
 
-		/// <summary>Opens its own connection for each write.</summary>
+		/// <summary>Opens a connection of its own at the first write and holds it until Close.</summary>
 		public SqlBulkCopy(string connectionString, SqlBulkCopyOptions copyOptions)
 		{
-			_connectionString = connectionString;
+			_connection = new SqlConnection(connectionString);
+			_ownConnection = true;
 		}
 
 		/// <summary>Writes on the given connection, inside the given transaction when there is one.</summary>
@@ -88,36 +89,29 @@ namespace System.Data.SqlClient
 			}
 			string columnList = string.Join(", ", destinations);
 
-			NpgsqlConnection connection;
-			bool ownConnection = _connection == null;
-			if (ownConnection)
+			if (_ownConnection && _connection.State != ConnectionState.Open)
+				_connection.Open();
+			NpgsqlConnection connection = _connection.InnerConnection;
+			ReadOnlyCollection<NpgsqlDbColumn> columnTypes = ReadColumnTypes(connection, columnList);
+			string copy = "COPY " + DestinationTableName + " (" + columnList + ") FROM STDIN (FORMAT BINARY)";
+			using (NpgsqlBinaryImporter importer = connection.BeginBinaryImport(copy))
 			{
-				connection = new NpgsqlConnection(_connectionString);
-				connection.Open();
-			}
-			else
-				connection = _connection.InnerConnection;
-			try
-			{
-				ReadOnlyCollection<NpgsqlDbColumn> columnTypes = ReadColumnTypes(connection, columnList);
-				string copy = "COPY " + DestinationTableName + " (" + columnList + ") FROM STDIN (FORMAT BINARY)";
-				using (NpgsqlBinaryImporter importer = connection.BeginBinaryImport(copy))
+				importer.Timeout = TimeSpan.FromSeconds(BulkCopyTimeout);
+				foreach (DataRow row in table.Rows)
 				{
-					importer.Timeout = TimeSpan.FromSeconds(BulkCopyTimeout);
-					foreach (DataRow row in table.Rows)
-					{
-						importer.StartRow();
-						for (int i = 0; i < sources.Count; i++)
-							importer.Write(row[sources[i]], columnTypes[i].NpgsqlDbType.Value);
-					}
-					importer.Complete();
+					importer.StartRow();
+					for (int i = 0; i < sources.Count; i++)
+						importer.Write(row[sources[i]], columnTypes[i].NpgsqlDbType.Value);
 				}
+				importer.Complete();
 			}
-			finally
-			{
-				if (ownConnection)
-					connection.Dispose();
-			}
+		}
+
+		/// <summary>Closes the connection the copy opened itself; a caller's connection stays open.</summary>
+		public void Close()
+		{
+			if (_ownConnection)
+				_connection.Dispose();
 		}
 
 		ReadOnlyCollection<NpgsqlDbColumn> ReadColumnTypes(NpgsqlConnection connection, string columnList)

@@ -128,6 +128,12 @@ namespace Portal.Tests
 
 			int count;
 			Assert.Equal(3, _store.Find(null, "BusinessObjectType = " + type, 0, int.MaxValue, out count).Count);
+
+			// More copies than the connection pool (100) and the server (100) hold at once, so each
+			// copy has to give its connection back.
+			for (int i = 0; i < 101; i++)
+				_details.BulkInsert(null, new TList<PortalBusinessObjectDetails> { new PortalBusinessObjectDetails { BusinessObjectId = list[0].BusinessObjectId, BusinessObjectPropertyName = "Copy", BusinessObjectPropertyValue = i.ToString(), BusinessObjectType = type } });
+			Assert.Equal(101, _details.GetByBusinessObjectId(list[0].BusinessObjectId).Count);
 		}
 
 		[Fact]
