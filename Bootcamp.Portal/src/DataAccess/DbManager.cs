@@ -56,7 +56,7 @@ namespace Bootcamp.Portal.DataAccess
 			// Replaces any detail rows already attached, so only the index rows built below are
 			// saved.
 			businessObject.PortalBusinessObjectDetails = new System.Data.Linq.EntitySet<PortalBusinessObjectDetail>();
-			PortalBusinessObjectDetail oPortabBusinessObjectDatail;
+			PortalBusinessObjectDetail portalBusinessObjectDetail;
 			XmlSerializerFactory xs = new XmlSerializerFactory();
 			var serializer = xs.CreateSerializer(businessObject.GetType());
 			TextWriter writer = new StringWriter();
@@ -74,17 +74,17 @@ namespace Bootcamp.Portal.DataAccess
 					continue;
 				else
 				{
-					oPortabBusinessObjectDatail = new PortalBusinessObjectDetail();
-					oPortabBusinessObjectDatail.Id = businessObject.Id;
+					portalBusinessObjectDetail = new PortalBusinessObjectDetail();
+					portalBusinessObjectDetail.Id = businessObject.Id;
 					// Type is nullable here; .Value throws when it is null.
-					oPortabBusinessObjectDatail.Type = businessObject.Type.Value;
-					oPortabBusinessObjectDatail.PropertyName = pi.Name;
+					portalBusinessObjectDetail.Type = businessObject.Type.Value;
+					portalBusinessObjectDetail.PropertyName = pi.Name;
 					// Null property values get no index row, so they can never be found by
 					// FetchBusinessObject.
 					if (pi.GetValue(businessObject, null) != null)
 					{
-						oPortabBusinessObjectDatail.PropertyValue = (pi.GetValue(businessObject, null) != null ? pi.GetValue(businessObject, null).ToString() : null);
-						indexedProperties.Add(oPortabBusinessObjectDatail);
+						portalBusinessObjectDetail.PropertyValue = pi.GetValue(businessObject, null).ToString();
+						indexedProperties.Add(portalBusinessObjectDetail);
 					}
 				}
 			}
