@@ -199,7 +199,7 @@ namespace Portal.DataComponent.SqlClient
 			Portal.BusinessComponent.Entities.TList<PortalBusinessObjectDetails> results = new Portal.BusinessComponent.Entities.TList<PortalBusinessObjectDetails>();
 			try
 			{
-				OnDataRequesting(new CommandEventArgs(commandWrapper, "Find", (IList) results));
+				OnDataRequesting(new CommandEventArgs(commandWrapper, "Find", results));
 				if (transactionManager != null)
 				{
 					reader = Utility.ExecuteReader(transactionManager,commandWrapper);
@@ -221,7 +221,7 @@ namespace Portal.DataComponent.SqlClient
 					}
 				}
 				
-				OnDataRequested(new CommandEventArgs(commandWrapper, "Find", (IList) results)); 
+				OnDataRequested(new CommandEventArgs(commandWrapper, "Find", results)); 
 			}
 			finally
 			{
@@ -256,7 +256,7 @@ namespace Portal.DataComponent.SqlClient
 				
 			for (int i = 0; i < sqlParams.Count; i++)
 			{
-				SqlFilterParameter param = (SqlFilterParameter) sqlParams[i];
+				SqlFilterParameter param = sqlParams[i];
 				database.AddInParameter(commandWrapper, param.Name, param.DbType, param.GetValue());
 			}
 			
@@ -265,7 +265,7 @@ namespace Portal.DataComponent.SqlClient
 			Portal.BusinessComponent.Entities.TList<PortalBusinessObjectDetails> results = new Portal.BusinessComponent.Entities.TList<PortalBusinessObjectDetails>();
 			try
 			{
-				OnDataRequesting(new CommandEventArgs(commandWrapper, "Find", (IList) results));
+				OnDataRequesting(new CommandEventArgs(commandWrapper, "Find", results));
 				if (transactionManager != null)
 				{
 					reader = Utility.ExecuteReader(transactionManager,commandWrapper);
@@ -288,7 +288,7 @@ namespace Portal.DataComponent.SqlClient
 					}
 				}
 				
-				OnDataRequested(new CommandEventArgs(commandWrapper, "Find", (IList) results)); 
+				OnDataRequested(new CommandEventArgs(commandWrapper, "Find", results)); 
 			}
 			finally
 			{
@@ -315,7 +315,7 @@ namespace Portal.DataComponent.SqlClient
 			Portal.BusinessComponent.Entities.TList<PortalBusinessObjectDetails> results = new Portal.BusinessComponent.Entities.TList<PortalBusinessObjectDetails>();
 			try
 			{
-				OnDataRequesting(new CommandEventArgs(commandWrapper, "GetAll", (IList) results));
+				OnDataRequesting(new CommandEventArgs(commandWrapper, "GetAll", results));
 				if (transactionManager != null)
 				{
 					reader = Utility.ExecuteReader(transactionManager,commandWrapper);
@@ -337,7 +337,7 @@ namespace Portal.DataComponent.SqlClient
 					}
 				}
 				
-				OnDataRequested(new CommandEventArgs(commandWrapper, "GetAll", (IList) results)); 
+				OnDataRequested(new CommandEventArgs(commandWrapper, "GetAll", results)); 
 			}
 			finally
 			{
@@ -376,7 +376,7 @@ namespace Portal.DataComponent.SqlClient
 			Portal.BusinessComponent.Entities.TList<PortalBusinessObjectDetails> results = new Portal.BusinessComponent.Entities.TList<PortalBusinessObjectDetails>();
 			try
 			{
-				OnDataRequesting(new CommandEventArgs(commandWrapper, "GetPaged", (IList) results));
+				OnDataRequesting(new CommandEventArgs(commandWrapper, "GetPaged", results));
 				if (transactionManager != null)
 				{
 					reader = Utility.ExecuteReader(transactionManager,commandWrapper);
@@ -398,7 +398,7 @@ namespace Portal.DataComponent.SqlClient
 					}
 				}
 				
-				OnDataRequested(new CommandEventArgs(commandWrapper, "GetPaged", (IList) results)); 
+				OnDataRequested(new CommandEventArgs(commandWrapper, "GetPaged", results)); 
 			}
 			finally
 			{
@@ -429,7 +429,7 @@ namespace Portal.DataComponent.SqlClient
 			Portal.BusinessComponent.Entities.TList<PortalBusinessObjectDetails> results = new Portal.BusinessComponent.Entities.TList<PortalBusinessObjectDetails>();
 			try
 			{
-				OnDataRequesting(new CommandEventArgs(commandWrapper, "GetByBusinessObjectId", (IList) results));
+				OnDataRequesting(new CommandEventArgs(commandWrapper, "GetByBusinessObjectId", results));
 				if (transactionManager != null)
 				{
 					reader = Utility.ExecuteReader(transactionManager,commandWrapper);
@@ -451,7 +451,7 @@ namespace Portal.DataComponent.SqlClient
 					}
 				}
 				
-				OnDataRequested(new CommandEventArgs(commandWrapper, "GetByBusinessObjectId", (IList) results)); 
+				OnDataRequested(new CommandEventArgs(commandWrapper, "GetByBusinessObjectId", results)); 
 			}
 			finally
 			{
@@ -482,7 +482,7 @@ namespace Portal.DataComponent.SqlClient
 			Portal.BusinessComponent.Entities.TList<PortalBusinessObjectDetails> results = new Portal.BusinessComponent.Entities.TList<PortalBusinessObjectDetails>();
 			try
 			{
-				OnDataRequesting(new CommandEventArgs(commandWrapper, "GetByBusinessObjectsDetailsId", (IList) results));
+				OnDataRequesting(new CommandEventArgs(commandWrapper, "GetByBusinessObjectsDetailsId", results));
 				if (transactionManager != null)
 				{
 					reader = Utility.ExecuteReader(transactionManager,commandWrapper);
@@ -504,7 +504,7 @@ namespace Portal.DataComponent.SqlClient
 					}
 				}
 				
-				OnDataRequested(new CommandEventArgs(commandWrapper, "GetByBusinessObjectsDetailsId", (IList) results)); 
+				OnDataRequested(new CommandEventArgs(commandWrapper, "GetByBusinessObjectsDetailsId", results)); 
 			}
 			finally
 			{
@@ -624,7 +624,7 @@ namespace Portal.DataComponent.SqlClient
 			int results = 0;
 			System.Data.IDataReader reader = null;
 			
-			OnDataRequesting(new CommandEventArgs(commandWrapper,"Insert", (IEntity) entity));
+			OnDataRequesting(new CommandEventArgs(commandWrapper,"Insert", entity));
 			try
 			{
 				if(transactionManager != null)
@@ -646,7 +646,7 @@ namespace Portal.DataComponent.SqlClient
 				if (reader != null) reader.Close();
 			}
 			entity.AcceptChanges();
-			OnDataRequested(new CommandEventArgs(commandWrapper,"Insert", (IEntity) entity));
+			OnDataRequested(new CommandEventArgs(commandWrapper,"Insert", entity));
 
 			return Convert.ToBoolean(results);
 		}
@@ -670,7 +670,7 @@ namespace Portal.DataComponent.SqlClient
 			database.AddInParameter(commandWrapper, "@BusinessObjectPropertyValue", DbType.String, entity.BusinessObjectPropertyValue);
 			database.AddInParameter(commandWrapper, "@BusinessObjectType", DbType.Int32, entity.BusinessObjectType);
 		
-			OnDataRequesting(new CommandEventArgs(commandWrapper,"Update", (IEntity) entity));
+			OnDataRequesting(new CommandEventArgs(commandWrapper,"Update", entity));
 
 			int results = 0;
 			if (transactionManager != null)
@@ -686,7 +686,7 @@ namespace Portal.DataComponent.SqlClient
 				EntityManager.StopTracking(entity.EntityTrackingKey);
 			
 			entity.AcceptChanges();
-			OnDataRequested(new CommandEventArgs(commandWrapper,"Update", (IEntity) entity));
+			OnDataRequested(new CommandEventArgs(commandWrapper,"Update", entity));
 			
 			return Convert.ToBoolean(results);
 		}

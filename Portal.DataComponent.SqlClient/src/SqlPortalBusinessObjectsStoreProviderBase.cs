@@ -220,7 +220,7 @@ namespace Portal.DataComponent.SqlClient
 			Portal.BusinessComponent.Entities.TList<PortalBusinessObjectsStore> results = new Portal.BusinessComponent.Entities.TList<PortalBusinessObjectsStore>();
 			try
 			{
-				OnDataRequesting(new CommandEventArgs(commandWrapper, "Find", (IList) results));
+				OnDataRequesting(new CommandEventArgs(commandWrapper, "Find", results));
 				if (transactionManager != null)
 				{
 					reader = Utility.ExecuteReader(transactionManager,commandWrapper);
@@ -243,7 +243,7 @@ namespace Portal.DataComponent.SqlClient
 					}
 				}
 				
-				OnDataRequested(new CommandEventArgs(commandWrapper, "Find", (IList) results)); 
+				OnDataRequested(new CommandEventArgs(commandWrapper, "Find", results)); 
 			}
 			finally
 			{
@@ -286,7 +286,7 @@ namespace Portal.DataComponent.SqlClient
 				
 			for (int i = 0; i < sqlParams.Count; i++)
 			{
-				SqlFilterParameter param = (SqlFilterParameter) sqlParams[i];
+				SqlFilterParameter param = sqlParams[i];
 				database.AddInParameter(commandWrapper, param.Name, param.DbType, param.GetValue());
 			}
 
@@ -297,7 +297,7 @@ namespace Portal.DataComponent.SqlClient
 			Portal.BusinessComponent.Entities.TList<PortalBusinessObjectsStore> results = new Portal.BusinessComponent.Entities.TList<PortalBusinessObjectsStore>();
 			try
 			{
-				OnDataRequesting(new CommandEventArgs(commandWrapper, "Find", (IList) results));
+				OnDataRequesting(new CommandEventArgs(commandWrapper, "Find", results));
 				if (transactionManager != null)
 				{
 					reader = Utility.ExecuteReader(transactionManager,commandWrapper);
@@ -323,7 +323,7 @@ namespace Portal.DataComponent.SqlClient
 					}
 				}
 				
-				OnDataRequested(new CommandEventArgs(commandWrapper,"Find", (IList) results)); 
+				OnDataRequested(new CommandEventArgs(commandWrapper,"Find", results)); 
 			}
 			finally
 			{
@@ -352,7 +352,7 @@ namespace Portal.DataComponent.SqlClient
 			Portal.BusinessComponent.Entities.TList<PortalBusinessObjectsStore> results = new Portal.BusinessComponent.Entities.TList<PortalBusinessObjectsStore>();
 			try
 			{
-				OnDataRequesting(new CommandEventArgs(commandWrapper, "GetAll", (IList) results));
+				OnDataRequesting(new CommandEventArgs(commandWrapper, "GetAll", results));
 				if (transactionManager != null)
 				{
 					reader = Utility.ExecuteReader(transactionManager,commandWrapper);
@@ -374,7 +374,7 @@ namespace Portal.DataComponent.SqlClient
 					}
 				}
 				
-				OnDataRequested(new CommandEventArgs(commandWrapper, "GetAll", (IList) results)); 
+				OnDataRequested(new CommandEventArgs(commandWrapper, "GetAll", results)); 
 			}
 			finally
 			{
@@ -418,7 +418,7 @@ namespace Portal.DataComponent.SqlClient
 			Portal.BusinessComponent.Entities.TList<PortalBusinessObjectsStore> results = new Portal.BusinessComponent.Entities.TList<PortalBusinessObjectsStore>();
 			try
 			{
-				OnDataRequesting(new CommandEventArgs(commandWrapper, "GetPaged", (IList) results));
+				OnDataRequesting(new CommandEventArgs(commandWrapper, "GetPaged", results));
 				if (transactionManager != null)
 				{
 					reader = Utility.ExecuteReader(transactionManager,commandWrapper);
@@ -443,7 +443,7 @@ namespace Portal.DataComponent.SqlClient
 					}
 				}
 				
-				OnDataRequested(new CommandEventArgs(commandWrapper, "GetPaged", (IList) results)); 
+				OnDataRequested(new CommandEventArgs(commandWrapper, "GetPaged", results)); 
 			}
 			catch(Exception)
 			{
@@ -479,7 +479,7 @@ namespace Portal.DataComponent.SqlClient
 			Portal.BusinessComponent.Entities.TList<PortalBusinessObjectsStore> results = new Portal.BusinessComponent.Entities.TList<PortalBusinessObjectsStore>();
 			try
 			{
-				OnDataRequesting(new CommandEventArgs(commandWrapper, "GetByBusinessObjectId", (IList) results));
+				OnDataRequesting(new CommandEventArgs(commandWrapper, "GetByBusinessObjectId", results));
 				if (transactionManager != null)
 				{
 					reader = Utility.ExecuteReader(transactionManager,commandWrapper);
@@ -503,7 +503,7 @@ namespace Portal.DataComponent.SqlClient
 					}
 				}
 				
-				OnDataRequested(new CommandEventArgs(commandWrapper, "GetByBusinessObjectId", (IList) results)); 
+				OnDataRequested(new CommandEventArgs(commandWrapper, "GetByBusinessObjectId", results)); 
 			}
 			finally
 			{
@@ -630,7 +630,7 @@ namespace Portal.DataComponent.SqlClient
 			// Execute command
 			int results = 0;
 			
-			OnDataRequesting(new CommandEventArgs(commandWrapper,"Insert", (IEntity) entity));		
+			OnDataRequesting(new CommandEventArgs(commandWrapper,"Insert", entity));		
 			if(transactionManager != null)
 			{
 				results = Utility.ExecuteNonQuery(transactionManager, commandWrapper);
@@ -645,7 +645,7 @@ namespace Portal.DataComponent.SqlClient
 			// The entity is accepted whatever row count the insert returned. Only the return value
 			// shows whether a row was written.
 			entity.AcceptChanges();
-			OnDataRequested(new CommandEventArgs(commandWrapper,"Insert", (IEntity) entity));
+			OnDataRequested(new CommandEventArgs(commandWrapper,"Insert", entity));
 
 			return Convert.ToBoolean(results);
 		}
@@ -672,7 +672,7 @@ namespace Portal.DataComponent.SqlClient
 			database.AddInParameter(commandWrapper, "@BusinessObjectSerializedData", DbType.Xml, entity.BusinessObjectSerializedData);
 			database.AddInParameter(commandWrapper, "@BusinessObjectType", DbType.Int32, entity.BusinessObjectType);
 		
-			OnDataRequesting(new CommandEventArgs(commandWrapper,"Update", (IEntity) entity));
+			OnDataRequesting(new CommandEventArgs(commandWrapper,"Update", entity));
 
 			int results = 0;
 			if (transactionManager != null)
@@ -693,7 +693,7 @@ namespace Portal.DataComponent.SqlClient
 			// targets the changed row.
 			entity.OriginalBusinessObjectId = entity.BusinessObjectId;
 			entity.AcceptChanges();
-			OnDataRequested(new CommandEventArgs(commandWrapper,"Update", (IEntity) entity));
+			OnDataRequested(new CommandEventArgs(commandWrapper,"Update", entity));
 			
 			// False means no row matched the original key. The entity has still been accepted
 			// locally.

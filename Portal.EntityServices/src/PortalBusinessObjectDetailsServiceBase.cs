@@ -1079,7 +1079,7 @@ namespace Portal.EntityServices
 				// afterwards, it would report the transaction this call had just opened, and the
 				// commit below would never run. The flag records whether an enclosing scope
 				// already owned a transaction when the call began.
-				bool HasTransaction = ConnectionScope.Current.HasTransaction;;
+				bool HasTransaction = ConnectionScope.Current.HasTransaction;
 			    transactionManager = ConnectionScope.ValidateOrCreateTransaction();
 
 				NetTiersProvider currentProvider = ConnectionScope.Current.DataProvider;
@@ -1134,7 +1134,7 @@ namespace Portal.EntityServices
 			{
 				// As with the single insert, this flag must be read before a transaction might be
 				// created, so that only a transaction opened by this call is committed here.
-				bool HasTransaction = ConnectionScope.Current.HasTransaction;;
+				bool HasTransaction = ConnectionScope.Current.HasTransaction;
 			    transactionManager = ConnectionScope.ValidateOrCreateTransaction();
 
 				NetTiersProvider currentProvider = ConnectionScope.Current.DataProvider;
@@ -1183,7 +1183,7 @@ namespace Portal.EntityServices
 			{
 				// Read before ValidateOrCreateTransaction so that the commit below applies only to
 				// a transaction this call created.
-				bool HasTransaction = ConnectionScope.Current.HasTransaction;;
+				bool HasTransaction = ConnectionScope.Current.HasTransaction;
 			    transactionManager = ConnectionScope.ValidateOrCreateTransaction();
 				NetTiersProvider currentProvider = ConnectionScope.Current.DataProvider;
 				
@@ -1229,7 +1229,7 @@ namespace Portal.EntityServices
 
 			try
 			{
-				bool HasTransaction = ConnectionScope.Current.HasTransaction;;
+				bool HasTransaction = ConnectionScope.Current.HasTransaction;
 			    transactionManager = ConnectionScope.ValidateOrCreateTransaction();
 				NetTiersProvider currentProvider = ConnectionScope.Current.DataProvider;
 				// Every item is updated under the same manager, so the batch commits or rolls back
@@ -1273,7 +1273,7 @@ namespace Portal.EntityServices
 			{
 				// Read before the transaction might be created, so that the commit below is
 				// limited to a transaction opened by this call.
-				bool HasTransaction = ConnectionScope.Current.HasTransaction;;
+				bool HasTransaction = ConnectionScope.Current.HasTransaction;
 			    transactionManager = ConnectionScope.ValidateOrCreateTransaction();
 
 				NetTiersProvider currentProvider = ConnectionScope.Current.DataProvider;
@@ -1316,7 +1316,7 @@ namespace Portal.EntityServices
 			TransactionManager transactionManager = null;
 			try
 			{
-				bool HasTransaction = ConnectionScope.Current.HasTransaction;;
+				bool HasTransaction = ConnectionScope.Current.HasTransaction;
 			    transactionManager = ConnectionScope.ValidateOrCreateTransaction();
 				NetTiersProvider currentProvider = ConnectionScope.Current.DataProvider;
 
@@ -1361,7 +1361,7 @@ namespace Portal.EntityServices
 
 			try
 			{
-				bool HasTransaction = ConnectionScope.Current.HasTransaction;;
+				bool HasTransaction = ConnectionScope.Current.HasTransaction;
 			    transactionManager = ConnectionScope.ValidateOrCreateTransaction();
 				NetTiersProvider currentProvider = ConnectionScope.Current.DataProvider;
 				// retval stays false when an error was swallowed, so false does not distinguish a
@@ -1403,7 +1403,7 @@ namespace Portal.EntityServices
 
 			try
 			{
-				bool HasTransaction = ConnectionScope.Current.HasTransaction;;
+				bool HasTransaction = ConnectionScope.Current.HasTransaction;
 			    transactionManager = ConnectionScope.ValidateOrCreateTransaction();
 				NetTiersProvider currentProvider = ConnectionScope.Current.DataProvider;
 				// All deletions run under one manager, so a failure on any row rolls back the
@@ -1456,7 +1456,7 @@ namespace Portal.EntityServices
 
 			try
 			{
-				bool HasTransaction = ConnectionScope.Current.HasTransaction;;
+				bool HasTransaction = ConnectionScope.Current.HasTransaction;
 			    transactionManager = ConnectionScope.ValidateOrCreateTransaction();
 				NetTiersProvider currentProvider = ConnectionScope.Current.DataProvider;
 				// The summary says a key that matches no row deletes nothing and returns false. A
@@ -1833,7 +1833,7 @@ namespace Portal.EntityServices
 			{
 				// Read before the transaction might be created, so that only a transaction opened
 				// by this call is committed below.
-				bool HasTransaction = ConnectionScope.Current.HasTransaction;;
+				bool HasTransaction = ConnectionScope.Current.HasTransaction;
 			    transactionManager = ConnectionScope.ValidateOrCreateTransaction();
 				NetTiersProvider currentProvider = ConnectionScope.Current.DataProvider;
 				// The provider's bool is returned. It stays false when an error was swallowed.
@@ -1893,7 +1893,7 @@ namespace Portal.EntityServices
 
 			try
 			{
-				bool HasTransaction = ConnectionScope.Current.HasTransaction;;
+				bool HasTransaction = ConnectionScope.Current.HasTransaction;
 			    transactionManager = ConnectionScope.ValidateOrCreateTransaction();
 				NetTiersProvider currentProvider = ConnectionScope.Current.DataProvider;
 				// Every graph in the collection is saved under the same manager, so they commit or

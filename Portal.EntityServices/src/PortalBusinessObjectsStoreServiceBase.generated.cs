@@ -262,7 +262,7 @@ namespace Portal.EntityServices
 		{
 			// The cast makes the null bind to the overload whose second parameter is the string
 			// orderBy.
-			return Find(parameters, (string) null);
+			return Find(parameters, null);
 		}
 	
 		/// <summary>

@@ -106,9 +106,7 @@ namespace Portal.DataComponent.Bases
 		public Portal.BusinessComponent.Entities.TList<Portal.BusinessComponent.Entities.PortalBusinessObjectDetails> GetByBusinessObjectId(System.Guid businessObjectId, int start, int pageLength)
 		{
 			int count = -1;
-			// The cast to TransactionManager picks the transactional overload; a bare null would
-			// leave the compiler a choice between overloads with the same number of arguments.
-			return GetByBusinessObjectId((TransactionManager)null, businessObjectId, start, pageLength, out count);
+			return GetByBusinessObjectId(null, businessObjectId, start, pageLength, out count);
 		}
 		
 		///<summary>
@@ -168,7 +166,7 @@ namespace Portal.DataComponent.Bases
 			int count = -1;
 			// Paging arguments 0 and int.MaxValue read the whole result; the method still returns
 			// a single entity, not a list.
-			return GetByBusinessObjectsDetailsId((TransactionManager)null, businessObjectsDetailsId, 0, int.MaxValue, out count);
+			return GetByBusinessObjectsDetailsId(null, businessObjectsDetailsId, 0, int.MaxValue, out count);
 		}
 		
 		/// <summary>
@@ -182,7 +180,7 @@ namespace Portal.DataComponent.Bases
 		public Portal.BusinessComponent.Entities.PortalBusinessObjectDetails GetByBusinessObjectsDetailsId(System.Int32 businessObjectsDetailsId, int start, int pageLength)
 		{
 			int count = -1;
-			return GetByBusinessObjectsDetailsId((TransactionManager)null, businessObjectsDetailsId, start, pageLength, out count);
+			return GetByBusinessObjectsDetailsId(null, businessObjectsDetailsId, start, pageLength, out count);
 		}
 		
 		/// <summary>
@@ -286,10 +284,9 @@ namespace Portal.DataComponent.Bases
 				// EntityTrackingKey.
 				string key = null;
 
-				PortalBusinessObjectDetails c = null;
 				// A new entity is created for each row, so the entity-state checks in the
 				// condition below always see a freshly built object.
-				c = new Portal.BusinessComponent.Entities.PortalBusinessObjectDetails();
+				PortalBusinessObjectDetails c = new Portal.BusinessComponent.Entities.PortalBusinessObjectDetails();
 				
 				// With tracking off, or for an entity in Added state, the row is always copied in;
 				// with tracking on, the load policy decides whether Unchanged or Changed entities
@@ -409,7 +406,7 @@ namespace Portal.DataComponent.Bases
 			if (CanDeepLoad(entity, "PortalBusinessObjectsStore|BusinessObjectIdSource", deepLoadType, innerList) && entity.BusinessObjectIdSource == null) 
 			{
 				object[] pkItems = new object[1];
-				pkItems[0] = ((PortalBusinessObjectDetails)entity).BusinessObjectId;
+				pkItems[0] = entity.BusinessObjectId;
 				// An instance already held by the entity manager under the same key is reused
 				// before asking the database, so one store record maps to one object while
 				// tracking is enabled.
@@ -417,7 +414,7 @@ namespace Portal.DataComponent.Bases
 				if(tmpEntity != null)
 					entity.BusinessObjectIdSource = tmpEntity;
 				else
-					entity.BusinessObjectIdSource = DataRepository.PortalBusinessObjectsStoreProvider.GetByBusinessObjectId(transactionManager, ((PortalBusinessObjectDetails)entity).BusinessObjectId);
+					entity.BusinessObjectIdSource = DataRepository.PortalBusinessObjectsStoreProvider.GetByBusinessObjectId(transactionManager, entity.BusinessObjectId);
 				// A store record that could not be found, leaving the reference null, is not
 				// loaded further.
 				if (deep && entity.BusinessObjectIdSource != null)
@@ -481,7 +478,7 @@ namespace Portal.DataComponent.Bases
 				// After saving, the store's BusinessObjectId is copied back, so a key given to a
 				// new store record reaches this detail row before its own save.
 				DataRepository.PortalBusinessObjectsStoreProvider.Save(transactionManager, entity.BusinessObjectIdSource);
-				((PortalBusinessObjectDetails)entity).BusinessObjectId = ((Portal.BusinessComponent.Entities.PortalBusinessObjectsStore)entity.BusinessObjectIdSource).BusinessObjectId;
+				entity.BusinessObjectId = entity.BusinessObjectIdSource.BusinessObjectId;
 			}
 			#endregion 
 

@@ -39,7 +39,7 @@ namespace Portal.DataComponent.Bases
 		public Portal.BusinessComponent.Entities.PortalBusinessObjectsStore GetByBusinessObjectId(System.Guid businessObjectId)
 		{
 			int count = -1;
-			return GetByBusinessObjectId((TransactionManager)null, businessObjectId, 0, int.MaxValue, out count);
+			return GetByBusinessObjectId(null, businessObjectId, 0, int.MaxValue, out count);
 		}
 
 		public Portal.BusinessComponent.Entities.PortalBusinessObjectsStore GetByBusinessObjectId(TransactionManager transactionManager, System.Guid businessObjectId)
